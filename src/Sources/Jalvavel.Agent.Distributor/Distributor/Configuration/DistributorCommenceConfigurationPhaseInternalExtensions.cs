@@ -14,9 +14,9 @@ namespace Jalvavel.Agent.Configuration.Internal
         }
 
         private static AgentDistributorsConfigurationExtensions.DistributorCommenceConfigurationPhase Cast(
-            this IDistributorCommenceConfigurationPhase e)
+            this IDistributorCommenceConfigurationPhase that)
         {
-            return (AgentDistributorsConfigurationExtensions.DistributorCommenceConfigurationPhase)e;
+            return (AgentDistributorsConfigurationExtensions.DistributorCommenceConfigurationPhase)that;
         }
     }
 }
